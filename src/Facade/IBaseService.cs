@@ -1,4 +1,3 @@
-using Ping.EntityFramework.SugarData.DbContext;
 using SqlSugar;
 using System.Collections.Generic;
 using System.Data;
