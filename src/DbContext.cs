@@ -452,10 +452,10 @@ namespace Ping.EntityFramework.SugarData
                 string strLogContent = GetDiffString(it.BeforeData.First(), it.AfterData.First());
                 OnOperationLog?.Invoke(it.BeforeData[0].TableName, it.DiffType, strLogContent);
             }
-            else if (beforDatas != null && beforDatas.Count > 0)
+            else if (beforDatas?.Count > 0 || affterDatas?.Count > 0)
             {
                 string strLogContent = GetLogString(sql, parameters);
-                OnOperationLog?.Invoke(it.BeforeData[0].TableName, it.DiffType, strLogContent);
+                OnOperationLog?.Invoke((beforDatas?.Count > 0 ? beforDatas : affterDatas)[0].TableName, it.DiffType, strLogContent);
             }
         }
 
