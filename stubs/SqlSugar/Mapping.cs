@@ -214,15 +214,24 @@ namespace SqlSugar
         }
     }
 
-    /// <summary>Compares rows by the values of their public properties (Union's distinct rows).</summary>
+    /// <summary>
+    /// Compares rows as Union's distinct rows: an entity or dictionary row by its column values (so rows of
+    /// two entity classes with the same columns compare equal), any other object by its public properties.
+    /// </summary>
     internal class RowComparer : IEqualityComparer<object>
     {
         public static readonly RowComparer Instance = new RowComparer();
 
-        private static List<object> Key(object row) => row == null || Mapping.IsScalar(row.GetType())
-            ? new List<object> { row }
-            : row.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.GetIndexParameters().Length == 0)
-                .OrderBy(p => p.Name).SelectMany(p => new[] { p.Name, p.GetValue(row) }).ToList();
+        private static List<object> Key(object row)
+        {
+            if (row == null || Mapping.IsScalar(row.GetType()))
+                return new List<object> { row };
+            var pairs = row is IDictionary<string, object> || EntityInfo.Get(row.GetType()).Columns.Count > 0
+                ? Mapping.Values(row, true)
+                : row.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.GetIndexParameters().Length == 0)
+                    .Select(p => new KeyValuePair<string, object>(p.Name, p.GetValue(row))).ToList();
+            return pairs.OrderBy(kv => kv.Key, StringComparer.OrdinalIgnoreCase).SelectMany(kv => new[] { kv.Key.ToLowerInvariant(), kv.Value }).ToList();
+        }
 
         public new bool Equals(object x, object y) => StructuralComparer.Instance.Equals(Key(x), Key(y));
 

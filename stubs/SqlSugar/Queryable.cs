@@ -83,7 +83,13 @@ namespace SqlSugar
 
         public ISugarQueryable<T> Where(Expression<Func<T, bool>> expression)
         {
-            wheres.Add(expression.Compile());
+            var where = expression.Compile();
+            // As in SQL, a condition on a NULL column (it.Name.StartsWith("a") with Name NULL) matches no row.
+            wheres.Add(row =>
+            {
+                try { return where(row); }
+                catch (NullReferenceException) { return false; }
+            });
             return this;
         }
 
@@ -237,11 +243,13 @@ namespace SqlSugar
             return table;
         }
 
-        /// <summary>A row as TResult: kept when it is one already, else its properties copied by name.</summary>
+        /// <summary>A row as TResult: kept when it is one already, a column/value row mapped, else its properties copied by name.</summary>
         private static TResult CopyTo<TResult>(T row)
         {
             if (row is TResult same)
                 return same;
+            if (row is IDictionary<string, object> columns)
+                return (TResult)Mapping.Map(typeof(TResult), columns);
             var result = Activator.CreateInstance<TResult>();
             foreach (var p in row.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
