@@ -216,7 +216,7 @@ namespace Ping.EntityFramework.SugarData
         /// <param name="lstEntitys">初始化类型集合</param>
         public void CreateTableByEntity<T>(bool blnBackupTable, T t, params T[] lstEntitys) where T : class, new()
         {
-            // If lstEntitys is null, types stays null and is passed on as is.
+            // T itself is always added below, so a null or empty lstEntitys still initializes T.
             Type[] types = null;
 
             if (lstEntitys != null)
@@ -230,7 +230,7 @@ namespace Ping.EntityFramework.SugarData
                 }
             }
 
-            CreateTableByEntity(blnBackupTable, types);
+            CreateTableByEntity(blnBackupTable, (types ?? Type.EmptyTypes).Append(typeof(T)).ToArray());
         }
 
         /// <summary>
