@@ -2,9 +2,10 @@
 # Installs MariaDB when missing, starts it, and creates the test databases and the user ping/ping.
 # Safe to run again: every step checks first or is idempotent.
 set -euo pipefail
+export PATH="$PATH:/usr/sbin:/sbin"
 SUDO=""
 [ "$(id -u)" -ne 0 ] && SUDO="sudo"
-if ! command -v mariadbd >/dev/null 2>&1 && ! command -v mysqld >/dev/null 2>&1; then
+if ! dpkg -s mariadb-server >/dev/null 2>&1; then
   $SUDO apt-get update
   DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y mariadb-server
 fi
