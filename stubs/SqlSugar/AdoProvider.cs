@@ -163,7 +163,7 @@ namespace SqlSugar
             }
         }
 
-        /// <summary>Parameters from a SugarParameter list, a dictionary, or the public properties of an object (as @Name).</summary>
+        /// <summary>Parameters from a SugarParameter list, a dictionary, or the public properties of an object (Name, sent as @Name).</summary>
         internal static SugarParameter[] ToParameters(object parameters)
         {
             switch (parameters)
@@ -175,10 +175,10 @@ namespace SqlSugar
                 case IEnumerable<SugarParameter> list:
                     return list.ToArray();
                 case IDictionary<string, object> dic:
-                    return dic.Select(kv => new SugarParameter("@" + kv.Key, kv.Value)).ToArray();
+                    return dic.Select(kv => new SugarParameter(kv.Key, kv.Value)).ToArray();
                 default:
                     return parameters.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                        .Select(p => new SugarParameter("@" + p.Name, p.GetValue(parameters))).ToArray();
+                        .Select(p => new SugarParameter(p.Name, p.GetValue(parameters))).ToArray();
             }
         }
     }

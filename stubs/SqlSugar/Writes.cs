@@ -20,9 +20,9 @@ namespace SqlSugar
                     parts.Add(Mapping.Quote(kv.Key) + " IS NULL");
                     continue;
                 }
-                var name = "@" + prefix + parameters.Count;
+                var name = prefix + parameters.Count;
                 parameters.Add(new SugarParameter(name, kv.Value));
-                parts.Add(Mapping.Quote(kv.Key) + "=" + name);
+                parts.Add(Mapping.Quote(kv.Key) + "=@" + name);
             }
             return string.Join(" AND ", parts);
         }
@@ -161,9 +161,9 @@ namespace SqlSugar
                 var names = new List<string>();
                 foreach (var column in columns)
                 {
-                    var name = "@i" + parameters.Count;
+                    var name = "i" + parameters.Count;
                     parameters.Add(new SugarParameter(name, row.FirstOrDefault(v => v.Key == column).Value));
-                    names.Add(name);
+                    names.Add("@" + name);
                 }
                 values.Add("(" + string.Join(",", names) + ")");
             }
@@ -292,9 +292,9 @@ namespace SqlSugar
                 var assignments = new List<string>();
                 foreach (var kv in set)
                 {
-                    var name = "@s" + sqls.Count + "_" + assignments.Count;
+                    var name = "s" + sqls.Count + "_" + assignments.Count;
                     parameters.Add(new SugarParameter(name, kv.Value));
-                    assignments.Add(Mapping.Quote(kv.Key) + "=" + name);
+                    assignments.Add(Mapping.Quote(kv.Key) + "=@" + name);
                 }
                 parameters.AddRange(keyParameters);
                 sqls.Add("UPDATE " + Mapping.Quote(tableName) + " SET " + string.Join(",", assignments) + " WHERE " + condition);

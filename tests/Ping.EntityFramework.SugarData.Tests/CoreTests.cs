@@ -95,6 +95,9 @@ namespace Ping.EntityFramework.SugarData.Tests
                 Assert.Equal(second, orders.SqlScalar("SELECT DATABASE()"));
                 orders.ChangeDataBase(1);
                 Assert.NotEqual(second, orders.SqlScalar("SELECT DATABASE()"));
+                var set = new DbSet<Order> { Context = DbContext.Db };
+                set.ChangeDataBase(2);
+                Assert.Equal(second, set.SqlScalar("SELECT DATABASE()"));
             }
             finally
             {
@@ -119,7 +122,7 @@ namespace Ping.EntityFramework.SugarData.Tests
             {
                 SystemInfo.SqlTrace = true;
                 TestDb.Orders.SqlScalar("SELECT @Word", new { Word = "traced" });
-                Assert.Contains("@Word = traced", File.ReadAllText(info));
+                Assert.Contains("SELECT @Word" + Environment.NewLine + "@Word = traced,", File.ReadAllText(info));
 
                 var client = DbContext.GetSqlSugarClient(TestDb.Main, DbType.MySql);
                 Assert.Equal(2, Convert.ToInt32(client.Ado.GetScalar("SELECT 1 + 1")));
