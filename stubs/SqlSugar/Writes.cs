@@ -318,12 +318,12 @@ namespace SqlSugar
         private List<(List<KeyValuePair<string, object>> set, List<KeyValuePair<string, object>> key)> RowStatements()
         {
             var keyNames = WriteHelper.KeyNames<T>(whereColumns);
+            var identities = Mapping.IsDictionary(typeof(T)) ? new List<string>()
+                : EntityInfo.Get(typeof(T)).Columns.Where(c => c.IsIdentity).Select(c => c.DbColumnName).ToList();
             var list = new List<(List<KeyValuePair<string, object>>, List<KeyValuePair<string, object>>)>();
             foreach (var row in rows)
             {
                 var values = Mapping.Values(row, true);
-                var identities = Mapping.IsDictionary(typeof(T)) ? new List<string>()
-                    : EntityInfo.Get(typeof(T)).Columns.Where(c => c.IsIdentity).Select(c => c.DbColumnName).ToList();
                 var set = values.Where(v => !keyNames.Contains(v.Key, StringComparer.OrdinalIgnoreCase) && !identities.Contains(v.Key)
                     && (onlyColumns == null || onlyColumns.Contains(v.Key)) && (ignoreColumns == null || !ignoreColumns.Contains(v.Key))).ToList();
                 list.Add((set, WriteHelper.Pick(values, keyNames)));
