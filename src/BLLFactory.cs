@@ -28,9 +28,9 @@ namespace Ping.EntityFramework.SugarData
                 {
                     lock (syncLock)
                     {
-                        // This tests the local copy read before the lock, so every thread that saw
-                        // null builds its own instance; only the first one stored is kept in the
-                        // table.
+                        // Read again under the lock, so a thread that waited here takes the
+                        // instance the first thread stored instead of building its own.
+                        entity = (TEntity)ht[key];
                         if (entity == null)
                         {
                             // Created by name from the assembly that declares TEntity.

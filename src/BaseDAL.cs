@@ -2265,6 +2265,7 @@ namespace Ping.EntityFramework.SugarData
                 retMsg = "传入数据为空,请确保传入的数据不是NULL";
                 return false;
             }
+            bool blnOpened = false;
             try
             {
                 // SQL Server uses SqlBulkCopy. Every other engine falls back to a dictionary-based
@@ -2272,7 +2273,8 @@ namespace Ping.EntityFramework.SugarData
                 if (_dbBase.CurrentConnectionConfig.DbType == SqlSugar.DbType.SqlServer)
                 {
                     // The connection is opened first so that Ado.Connection is the live connection
-                    // SqlBulkCopy must use.
+                    // SqlBulkCopy must use. One opened here is closed again in finally.
+                    blnOpened = _dbBase.Ado.Connection.State != System.Data.ConnectionState.Open;
                     _dbBase.Open();
                     System.Data.SqlClient.SqlConnection sqlconn = _dbBase.Ado.Connection as System.Data.SqlClient.SqlConnection;
                     // Transaction is null when the scope has none, and SqlBulkCopy then runs
@@ -2335,6 +2337,11 @@ namespace Ping.EntityFramework.SugarData
                 // written before the failure stay written unless a transaction is open.
                 retMsg = ex.Message;
                 return false;
+            }
+            finally
+            {
+                if (blnOpened)
+                    _dbBase.Close();
             }
         }
         /// <summary>

@@ -2966,12 +2966,17 @@ namespace Ping.EntityFramework.SugarData
                 retMsg = "实体不能为空";
                 return false;
             }
+            // Set when this method opens the connection itself, so that it closes it again.
+            bool blnOpened = false;
             try
             {
                 if (Context.CurrentConnectionConfig.DbType == DbType.SqlServer)
                 {
                     // SqlBulkCopy needs the concrete SqlClient types, which is why this branch
-                    // runs only when the configured DbType is SqlServer.
+                    // runs only when the configured DbType is SqlServer. It needs an open
+                    // connection, so a closed one is opened here.
+                    blnOpened = Context.Ado.Connection.State != ConnectionState.Open;
+                    Context.Open();
                     SqlConnection conn = Context.Ado.Connection as SqlConnection;
                     SqlTransaction transaction = Context.Ado.Transaction as SqlTransaction;
                     foreach (DataTable dt in tables)
@@ -3040,6 +3045,11 @@ namespace Ping.EntityFramework.SugarData
                 // Callers must check the return value.
                 retMsg = exc.Message;
                 return false;
+            }
+            finally
+            {
+                if (blnOpened)
+                    Context.Close();
             }
         }
 

@@ -31,8 +31,9 @@ namespace Ping.EntityFramework.SugarData
                 {
                     lock (syncRoot)
                     {
-                        // This checks the local copy, so threads that raced past the first check
-                        // each create their own instance.
+                        // Read again under the lock, so threads that raced past the first check
+                        // share the instance the first one stored.
+                        service = (T)objCache[key];
                         if (service == null)
                         {
                             service = CreateObject();

@@ -82,6 +82,16 @@ namespace SqlSugar
                 Connection.Open();
         }
 
+        /// <summary>Closes a connection held open outside a transaction.</summary>
+        internal void Close()
+        {
+            if (Transaction == null && heldConnection != null)
+            {
+                heldConnection.Dispose();
+                heldConnection = null;
+            }
+        }
+
         internal void BeginTran()
         {
             Open();

@@ -27,6 +27,7 @@ namespace SqlSugar
         ContextMethods Utilities { get; }
         DateTime GetDate();
         void Open();
+        void Close();
         void BeginTran();
         void CommitTran();
         void RollbackTran();
@@ -68,6 +69,7 @@ namespace SqlSugar
         public ContextMethods Utilities => new ContextMethods();
         public DateTime GetDate() => Convert.ToDateTime(Ado.GetScalar("SELECT NOW()"));
         public void Open() => Ado.Open();
+        public void Close() => Ado.Close();
         public virtual void BeginTran() => Ado.BeginTran();
         public virtual void CommitTran() => Ado.CommitTran();
         public virtual void RollbackTran() => Ado.RollbackTran();
