@@ -114,8 +114,7 @@ namespace SqlSugar
             {
                 Transaction.Dispose();
                 Transaction = null;
-                heldConnection.Dispose();
-                heldConnection = null;
+                Close();
             }
         }
 
