@@ -2361,19 +2361,19 @@ namespace Ping.EntityFramework.SugarData
             }
             try
             {
-                var inserbale = _dbBase.Insertable(entities);
+                var insertable = _dbBase.Insertable(entities);
                 if (!String.IsNullOrWhiteSpace(tableName))
-                    inserbale = inserbale.AS(tableName);
+                    insertable = insertable.AS(tableName);
                 // SQL Server, MySql and Oracle use their native bulk copy. Other engines fall back
                 // to a normal multi-row insert.
                 if (_dbBase.CurrentConnectionConfig.DbType == SqlSugar.DbType.SqlServer)
-                    inserbale.UseSqlServer().ExecuteBulkCopy();
+                    insertable.UseSqlServer().ExecuteBulkCopy();
                 else if (_dbBase.CurrentConnectionConfig.DbType == SqlSugar.DbType.MySql)
-                    inserbale.UseMySql().ExecuteBulkCopy();
+                    insertable.UseMySql().ExecuteBulkCopy();
                 else if (_dbBase.CurrentConnectionConfig.DbType == SqlSugar.DbType.Oracle)
-                    inserbale.UseOracle().ExecuteBulkCopy();
+                    insertable.UseOracle().ExecuteBulkCopy();
                 else
-                    inserbale.ExecuteCommand();
+                    insertable.ExecuteCommand();
                 retMsg = "转储成功";
                 return true;
             }

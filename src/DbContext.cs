@@ -28,11 +28,11 @@ namespace Ping.EntityFramework.SugarData
         {
             foreach (var item in ConnectionConfigs)
             {
-                db.GetConnection(item.ConfigId).Aop.OnLogExecuted = (sql, parma) =>
+                db.GetConnection(item.ConfigId).Aop.OnLogExecuted = (sql, pars) =>
                 {
                     // The cast to int is what puts the number into file names such as
                     // "SqlInfo_db1_...".
-                    LogSqlInfo(db, (int)item.ConfigId, sql, parma);
+                    LogSqlInfo(db, (int)item.ConfigId, sql, pars);
                 };
                 db.GetConnection(item.ConfigId).Aop.OnError = (exp) =>
                 {
@@ -440,9 +440,6 @@ namespace Ping.EntityFramework.SugarData
             List<DiffLogTableInfo> affterDatas = it.AfterData;
             string sql = it.Sql;
             SugarParameter[] parameters = it.Parameters;
-            var time = it.Time;
-            var businessData = it.BusinessData;
-            var diffType = it.DiffType;
 
             // A before/after comparison is produced only for an update that touched exactly one
             // row on each side.

@@ -662,20 +662,20 @@ namespace Ping.EntityFramework.SugarData
             // Storageable sorts the entities into two groups. Rows for which a matching database
             // row exists go to the update group. Every remaining row falls to the insert group,
             // because its predicate is always true.
-            var storgeable = Context.Storageable(entities).SplitUpdate(it => it.Any()).SplitInsert(it => true);
+            var storageable = Context.Storageable(entities).SplitUpdate(it => it.Any()).SplitInsert(it => true);
             if (!string.IsNullOrWhiteSpace(tableName))
             {
-                storgeable = storgeable.As(tableName);
+                storageable = storageable.As(tableName);
             }
             // Without whereColumns the match against existing rows uses the entity's primary key.
             // With them, rows are matched on the given columns instead.
             if (null != whereColumns)
             {
-                storgeable = storgeable.WhereColumns(whereColumns);
+                storageable = storageable.WhereColumns(whereColumns);
             }
             // ToStorage queries the database to classify the rows before anything is written. The
             // split reflects the table as it was at that moment.
-            var storageResult = storgeable.ToStorage();
+            var storageResult = storageable.ToStorage();
             var insertAble = storageResult.AsInsertable;
             if (null != insertIgnoreColumns)
             {
